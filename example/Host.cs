@@ -81,9 +81,10 @@ public static class Host
             Console.WriteLine(camera.Section + " at (" + position.x + ", " + position.y + ", " + position.z + ") | "
                 + camera.cardNumberText.text + " | " + camera.text3.text + " | high " + camera.text1.text + " | low " + camera.text2.text);
             List<GameObject> cards = new List<GameObject>();
-            for (int number = 1; GameObject.Find(camera.Section + number) != null; number++)
+            GameObject card;
+            for (int number = 1; (card = GameObject.Find(camera.Section + number)) != null; number++)
             {
-                cards.Add(GameObject.Find(camera.Section + number));
+                cards.Add(card);
             }
             cards.Sort((a, b) => a.transform.position.x.CompareTo(b.transform.position.x));
             Console.WriteLine(string.Join(" ", cards.ConvertAll(card => card.name)));
