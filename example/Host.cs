@@ -47,7 +47,6 @@ public static class Host
     {
         Input.SetFrame(key, mouse);
         Call(camera, "Update");
-        Input.SetFrame(null, false);
     }
 
     // A click: mouse button 0 is held for one frame, then the button fires.
