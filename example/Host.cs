@@ -42,17 +42,16 @@ public static class Host
         return script;
     }
 
-    // One frame: the key (or none) is down and mouse button 0 is held or not while Update() runs.
-    public static void Frame(CameraScript camera, string key, bool mouse)
+    // One frame: the key (or none) is down while Update() runs.
+    public static void Frame(CameraScript camera, string key)
     {
-        Input.SetFrame(key, mouse);
+        Input.SetFrame(key);
         Call(camera, "Update");
     }
 
-    // A click: mouse button 0 is held for one frame, then the button fires.
+    // A click: the button fires.
     public static void Click(CameraScript camera, string button)
     {
-        Frame(camera, null, true);
         GameObject.Find(button).GetComponent<Button>().onClick.Invoke();
     }
 
@@ -73,9 +72,9 @@ public static class Host
             }
             else if (words.Length == 1)
             {
-                Frame(camera, words[0], false);
+                Frame(camera, words[0]);
             }
-            Frame(camera, null, false);
+            Frame(camera, null);
             Vector3 position = camera.transform.position;
             Console.WriteLine(camera.Section + " at (" + position.x + ", " + position.y + ", " + position.z + ") | "
                 + camera.cardNumberText.text + " | " + camera.text3.text + " | high " + camera.text1.text + " | low " + camera.text2.text);

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -15,9 +17,9 @@ public class CameraScriptTests
     {
         foreach (string key in keys)
         {
-            Host.Frame(camera, key, false);
+            Host.Frame(camera, key);
         }
-        Host.Frame(camera, null, false);
+        Host.Frame(camera, null);
     }
 
     private static float[] ElementXs()
@@ -94,6 +96,15 @@ public class CameraScriptTests
         Assert.Equal(before.Take(9).Concat(before.Skip(20)), after.Take(9).Concat(after.Skip(20)));
         Assert.Equal(before.Skip(9).Take(11), after.Skip(9).Take(11).OrderBy(x => x));
         Assert.NotEqual(before.Skip(9).Take(11), after.Skip(9).Take(11));
+
+        // Low and high on the same card, the last or below the first: nothing to shuffle, and no hang.
+        foreach (int same in new[] { 60, 0 })
+        {
+            camera.slider1.value = same;
+            camera.slider2.value = same;
+            Assert.True(Task.Run(() => Press("r")).Wait(TimeSpan.FromSeconds(10)));
+            Assert.Equal(after, ElementXs());
+        }
     }
 
     [Fact]

@@ -114,23 +114,16 @@ namespace UnityEngine
     public static class Input
     {
         private static string keyDown;
-        private static bool mouseButton0;
 
         // The host says what is pressed in the coming frame.
-        public static void SetFrame(string key, bool mouse)
+        public static void SetFrame(string key)
         {
             keyDown = key;
-            mouseButton0 = mouse;
         }
 
         public static bool GetKeyDown(string name)
         {
             return name == keyDown;
-        }
-
-        public static bool GetMouseButton(int button)
-        {
-            return button == 0 && mouseButton0;
         }
     }
 
@@ -141,6 +134,14 @@ namespace UnityEngine
         public static float Range(float min, float max)
         {
             return min + (max - min) * (float)generator.NextDouble();
+        }
+    }
+
+    public static class Mathf
+    {
+        public static float Max(float a, float b)
+        {
+            return a > b ? a : b;
         }
     }
 

@@ -46,23 +46,20 @@ public class CameraScript : MonoBehaviour
         Section5X = 1665;
         Section6X = 2205;
         cardNumber = 1;
-    }
-
-
-    // Update is called once per frame
-    void Update()
-    {
         Button1.onClick.AddListener(() => Button1Function());
         Button2.onClick.AddListener(() => Button2Function());
         Button3.onClick.AddListener(() => Button3Function());
         Button4.onClick.AddListener(() => Button4Function());
         Button5.onClick.AddListener(() => Button5Function());
         Button6.onClick.AddListener(() => Button6Function());
-        if (Input.GetMouseButton(0))
-        {
-            Button9.onClick.AddListener(() => Reset());
-            Button10.onClick.AddListener(() => Randomize());
-        }
+        Button9.onClick.AddListener(() => Reset());
+        Button10.onClick.AddListener(() => Randomize());
+    }
+
+
+    // Update is called once per frame
+    void Update()
+    {
         
         
         randomizeHigh = slider1.GetComponent<Slider>().value;
@@ -284,11 +281,11 @@ public class CameraScript : MonoBehaviour
             replace2 = null;
             while (replace1 == null)
             {
-                replace1 = GameObject.Find(Section + (int)Random.Range(randomizeLow + 1, randomizeHigh + 1));
+                replace1 = GameObject.Find(Section + (int)Random.Range(Mathf.Max(randomizeLow, 1), randomizeHigh + 1));
             }
             while (replace2 == null)
             {
-                replace2 = GameObject.Find(Section + (int)Random.Range(randomizeLow, randomizeHigh + 1));
+                replace2 = GameObject.Find(Section + (int)Random.Range(Mathf.Max(randomizeLow, 1), randomizeHigh + 1));
             }
             temp = replace1.transform.position;
             replace1.transform.position = replace2.transform.position;
