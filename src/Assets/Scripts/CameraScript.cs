@@ -220,7 +220,7 @@ public class CameraScript : MonoBehaviour
 
     public void Button1Function()
     {
-        transform.position = new Vector3(0, 1 + 10.0f * (row - 1), -10.0f);
+        transform.position = new Vector3(Section1X, 1 + 10.0f * (row - 1), -10.0f);
         Section = "Element";
         slider1.maxValue = 60;
         slider2.maxValue = 60;
@@ -229,7 +229,7 @@ public class CameraScript : MonoBehaviour
 
     public void Button2Function()
     {
-        transform.position = new Vector3(900, 1 + 10.0f * (row - 1), -10.0f);
+        transform.position = new Vector3(Section2X, 1 + 10.0f * (row - 1), -10.0f);
         Section = "Monoatomic";
         slider1.maxValue = 22;
         slider2.maxValue = 22;
@@ -238,7 +238,7 @@ public class CameraScript : MonoBehaviour
 
     public void Button3Function()
     {
-        transform.position = new Vector3(1230, 1 + 10.0f * (row - 1), -10.0f);
+        transform.position = new Vector3(Section3X, 1 + 10.0f * (row - 1), -10.0f);
         Section = "Monatomic";
         slider1.maxValue = 15;
         slider2.maxValue = 15;
@@ -247,7 +247,7 @@ public class CameraScript : MonoBehaviour
 
     public void Button4Function()
     {
-        transform.position = new Vector3(1455, 1 + 10.0f * (row - 1), -10.0f);
+        transform.position = new Vector3(Section4X, 1 + 10.0f * (row - 1), -10.0f);
         Section = "VariableCharge";
         slider1.maxValue = 14;
         slider2.maxValue = 14;
@@ -256,7 +256,7 @@ public class CameraScript : MonoBehaviour
 
     public void Button5Function()
     {
-        transform.position = new Vector3(1665, 1 + 10.0f * (row - 1), -10.0f);
+        transform.position = new Vector3(Section5X, 1 + 10.0f * (row - 1), -10.0f);
         Section = "Polyatomic";
         slider1.maxValue = 36;
         slider2.maxValue = 36;
@@ -265,7 +265,7 @@ public class CameraScript : MonoBehaviour
 
     public void Button6Function()
     {
-        transform.position = new Vector3(2205, 1 + 10.0f * (row - 1), -10.0f);
+        transform.position = new Vector3(Section6X, 1 + 10.0f * (row - 1), -10.0f);
         Section = "StrongAcid";
         slider1.maxValue = 7;
         slider2.maxValue = 7;
