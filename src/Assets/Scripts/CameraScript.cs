@@ -7,7 +7,6 @@ public class CameraScript : MonoBehaviour
     private GameObject replace2;
     private Vector3 temp;
     private int temp2;
-    private int temp3;
     public string Section;
     public Button Button1;
     public Button Button2;
@@ -305,33 +304,27 @@ public class CameraScript : MonoBehaviour
             {
                 if (Section == "Element")
                 {
-                    temp3 = Section1X + 15 * (temp2 - 1);
-                    replace1.transform.position = new Vector2(temp3, replace1.transform.position.y);
+                    replace1.transform.position = new Vector2(Section1X + 15 * (temp2 - 1), replace1.transform.position.y);
                 }
                 if (Section == "Monoatomic")
                 {
-                    temp3 = Section2X + 15 * (temp2 - 1);
-                    replace1.transform.position = new Vector2(temp3, replace1.transform.position.y);
+                    replace1.transform.position = new Vector2(Section2X + 15 * (temp2 - 1), replace1.transform.position.y);
                 }
                 if (Section == "Monatomic")
                 {
-                    temp3 = Section3X + 15 * (temp2 - 1);
-                    replace1.transform.position = new Vector2(temp3, replace1.transform.position.y);
+                    replace1.transform.position = new Vector2(Section3X + 15 * (temp2 - 1), replace1.transform.position.y);
                 }
                 if (Section == "VariableCharge")
                 {
-                    temp3 = Section4X + 15 * (temp2 - 1);
-                    replace1.transform.position = new Vector2(temp3, replace1.transform.position.y);
+                    replace1.transform.position = new Vector2(Section4X + 15 * (temp2 - 1), replace1.transform.position.y);
                 }
                 if (Section == "Polyatomic")
                 {
-                    temp3 = Section5X + 15 * (temp2 - 1);
-                    replace1.transform.position = new Vector2(temp3, replace1.transform.position.y);
+                    replace1.transform.position = new Vector2(Section5X + 15 * (temp2 - 1), replace1.transform.position.y);
                 }
                 if (Section == "StrongAcid")
                 {
-                    temp3 = Section6X + 15 * (temp2 - 1);
-                    replace1.transform.position = new Vector2(temp3, replace1.transform.position.y);
+                    replace1.transform.position = new Vector2(Section6X + 15 * (temp2 - 1), replace1.transform.position.y);
                 }
             }
             temp2++;
