@@ -6,7 +6,7 @@ public class CameraScript : MonoBehaviour
     private GameObject replace1;
     private GameObject replace2;
     private Vector3 temp;
-    private int temp2;
+    private int counter;
     public string Section;
     public Button Button1;
     public Button Button2;
@@ -273,8 +273,8 @@ public class CameraScript : MonoBehaviour
 
     public void Randomize()
     {
-        temp2 = 0;
-        while (temp2 < 100)
+        counter = 0;
+        while (counter < 100)
         {
             replace1 = null;
             replace2 = null;
@@ -289,45 +289,45 @@ public class CameraScript : MonoBehaviour
             temp = replace1.transform.position;
             replace1.transform.position = replace2.transform.position;
             replace2.transform.position = temp;
-            temp2++;
+            counter++;
         }
     }
 
     public void Reset()
     {
-        temp2 = 0;
+        counter = 0;
 
-        while (temp2 < 61)
+        while (counter < 61)
         {
-            replace1 = GameObject.Find(Section + temp2);
+            replace1 = GameObject.Find(Section + counter);
             if (replace1 != null)
             {
                 if (Section == "Element")
                 {
-                    replace1.transform.position = new Vector2(Section1X + 15 * (temp2 - 1), replace1.transform.position.y);
+                    replace1.transform.position = new Vector2(Section1X + 15 * (counter - 1), replace1.transform.position.y);
                 }
                 if (Section == "Monoatomic")
                 {
-                    replace1.transform.position = new Vector2(Section2X + 15 * (temp2 - 1), replace1.transform.position.y);
+                    replace1.transform.position = new Vector2(Section2X + 15 * (counter - 1), replace1.transform.position.y);
                 }
                 if (Section == "Monatomic")
                 {
-                    replace1.transform.position = new Vector2(Section3X + 15 * (temp2 - 1), replace1.transform.position.y);
+                    replace1.transform.position = new Vector2(Section3X + 15 * (counter - 1), replace1.transform.position.y);
                 }
                 if (Section == "VariableCharge")
                 {
-                    replace1.transform.position = new Vector2(Section4X + 15 * (temp2 - 1), replace1.transform.position.y);
+                    replace1.transform.position = new Vector2(Section4X + 15 * (counter - 1), replace1.transform.position.y);
                 }
                 if (Section == "Polyatomic")
                 {
-                    replace1.transform.position = new Vector2(Section5X + 15 * (temp2 - 1), replace1.transform.position.y);
+                    replace1.transform.position = new Vector2(Section5X + 15 * (counter - 1), replace1.transform.position.y);
                 }
                 if (Section == "StrongAcid")
                 {
-                    replace1.transform.position = new Vector2(Section6X + 15 * (temp2 - 1), replace1.transform.position.y);
+                    replace1.transform.position = new Vector2(Section6X + 15 * (counter - 1), replace1.transform.position.y);
                 }
             }
-            temp2++;
+            counter++;
         }
     }
 
