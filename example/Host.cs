@@ -50,7 +50,7 @@ public static class Host
     }
 
     // A click: the button fires.
-    public static void Click(CameraScript camera, string button)
+    public static void Click(string button)
     {
         GameObject.Find(button).GetComponent<Button>().onClick.Invoke();
     }
@@ -64,7 +64,7 @@ public static class Host
             string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 2 && words[0] == "click")
             {
-                Click(camera, words[1]);
+                Click(words[1]);
             }
             else if (words.Length == 2)
             {

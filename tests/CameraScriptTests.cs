@@ -42,7 +42,7 @@ public class CameraScriptTests
         Assert.Equal("Polyatomic", camera.Section);
         Assert.Equal("1/36", camera.cardNumberText.text);
 
-        Host.Click(camera, "Button2");
+        Host.Click("Button2");
         Press();
         Assert.Equal(900f, camera.transform.position.x);
         Assert.Equal("Monoatomic", camera.Section);
@@ -116,7 +116,7 @@ public class CameraScriptTests
         Assert.Equal(start, ElementXs());
 
         Shuffle();
-        Host.Click(camera, "Button9");
+        Host.Click("Button9");
         Assert.Equal(start, ElementXs());
     }
 }
